@@ -10,8 +10,7 @@ public class ButtonLevel1 : MonoBehaviour
 	public Level1 level;
 
 	/// <summary>
-	/// Unity calls this on a click only if the object has a Collider; levels l6 to l10 load
-	/// nothing.
+	/// Unity calls this on a click only if the object has a Collider.
 	/// </summary>
 	private void OnMouseDown()
 	{
@@ -34,6 +33,26 @@ public class ButtonLevel1 : MonoBehaviour
 		else if(level == Level1.l5)
 		{
 			Application.LoadLevel("level1_5");
+		}
+		else if(level == Level1.l6)
+		{
+			Application.LoadLevel("level1_6");
+		}
+		else if(level == Level1.l7)
+		{
+			Application.LoadLevel("level1_7");
+		}
+		else if(level == Level1.l8)
+		{
+			Application.LoadLevel("level1_8");
+		}
+		else if(level == Level1.l9)
+		{
+			Application.LoadLevel("level1_9");
+		}
+		else if(level == Level1.l10)
+		{
+			Application.LoadLevel("level1_10");
 		}
 	}
 }

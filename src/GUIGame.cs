@@ -34,7 +34,7 @@ public class GUIGame : MonoBehaviour {
 			Destroy (i);
 		}
 
-		InitiateStatic();
+		StaticClass.InitiateStatic();
 
 		// Target untuk memenangkan game
 		var arr = new ArrayList (GameObject.FindGameObjectsWithTag ("Catchable"));
@@ -146,16 +146,6 @@ public class GUIGame : MonoBehaviour {
 			panelbintang.menangkah = false;
 			panelbintang.gameObject.SetActive(true);
 		}
-	}
-
-	private void InitiateStatic()
-	{
-		StaticClass.SetNewGame ();
-		string scene = Application.loadedLevelName;
-		// Reads level and cave numbers from the scene name's digits, for example level2_3 gives
-		// cave 2, level 3; only single digits work.
-		StaticClass.SetCurrentLevel ((int)(scene [scene.Length - 1] - 48));
-		StaticClass.SetCurrentGoa ((int)(scene [scene.Length - 3] - 48));
 	}
 
 	// buat tahap pertama saat kamera bergerak dari sisi kiri 

@@ -35,6 +35,11 @@ public class StaticClass
     /// </summary>
     static string currentscene;
 
+    /// <summary>
+    /// kunci font 20 aksara: ha na ca ra ka da ta sa wa la pa dha ja ya nya ma ga ba tha nga
+    /// </summary>
+    public static string[] daftaraksara = { "a", "n", "c", "r", "k", "f", "t", "s", "w", "l", "p", "d", "j", "y", "v", "m", "g", "b", "q", "z" };
+
 
     /// <summary>
     /// Static, so kept for the whole session across scenes; sound starts at 1, bgm at 0 until set.
@@ -127,6 +132,19 @@ public class StaticClass
         // Level, goa and scene are left as they were.
         coincollected = 0;
         jumlahsoalglobal = 0;
+    }
+
+    /// <summary>
+    /// Game baru, goa dan level dibaca dari nama scene
+    /// </summary>
+    public static void InitiateStatic()
+    {
+        SetNewGame();
+        string scene = Application.loadedLevelName;
+        // The cave is the digit after "level" and the level is all after the '_', for example
+        // level2_3 gives cave 2, level 3 and level1_10 gives cave 1, level 10.
+        SetCurrentLevel(int.Parse(scene.Substring(scene.IndexOf('_') + 1)));
+        SetCurrentGoa((int)(scene[scene.IndexOf('_') - 1] - 48));
     }
 
     /// <summary>

@@ -12,6 +12,7 @@ public class TraceControl : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
+		StaticClass.InitiateStatic();
 		// Indices run 1 to this count, so the point whose indeks equals it ends the level.
 		lastagent = GameObject.FindGameObjectsWithTag("Thing").Length;
 
@@ -72,6 +73,7 @@ public class TraceControl : MonoBehaviour {
 			
 		} catch (System.IndexOutOfRangeException) {
 			
+			StaticClass.SetJumlahCoin(3);
 			panelbintang.gameObject.SetActive(true);
 			panelbintang.GetComponent<PanelBintang>().menangkah = true;
 		}
