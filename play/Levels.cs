@@ -168,7 +168,7 @@ public static partial class Scenes
 		MainCamera();
 		GameUi(true);
 		ContMonster cont = Obj("ContMonster").AddComponent<ContMonster>();
-		cont.mhealth = 2 + level / 2;
+		cont.mhealth = 3;
 		cont.phealth = 3;
 		GameObject monster = Tile("monster", null, -6, 0, "Monster");
 		monster.AddComponent<Animator>();

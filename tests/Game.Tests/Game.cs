@@ -13,6 +13,12 @@ static class Game
 	{
 		PlayerPrefs.DeleteAll();
 		UnityEngine.Random.seed = 7;
+		Open(scene);
+	}
+
+	/// <summary>The scene built and started, saved data kept.</summary>
+	public static void Open(string scene)
+	{
 		Engine.Load(scene);
 		Host.Run(1);
 	}
