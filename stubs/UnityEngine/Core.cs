@@ -23,7 +23,7 @@ namespace UnityEngine
 	{
 		internal MonoBehaviour owner;
 		internal IEnumerator routine;
-		internal float until;
+		internal double until;
 		internal int frame;
 		internal bool dead;
 	}
