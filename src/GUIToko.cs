@@ -131,8 +131,8 @@ public class GUIToko : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Coins are not checked here, so it only runs safely while SetBarang has left the button
-	/// visible.
+	/// Runs only while SetBarang has left the button visible; the button hides once the coins left
+	/// no longer cover the price.
 	/// </summary>
 	public void Beli() {
 		jumlahbarang++;
@@ -140,6 +140,7 @@ public class GUIToko : MonoBehaviour {
 		
 		itemtotal.text = jumlahbarang + " X";
 		coinsowned.text = coins + "";
+		buttonbeli.SetActive(coins - harga[previndex] >= 0);
 		
 		PengecekanBarang(previndex);
 		
