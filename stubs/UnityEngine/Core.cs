@@ -10,7 +10,6 @@ namespace UnityEngine
 	[AttributeUsage(AttributeTargets.Class)] public class RequireComponent : Attribute { public RequireComponent(Type t) { } }
 	[AttributeUsage(AttributeTargets.Class)] public class ExecuteInEditMode : Attribute { }
 	[AttributeUsage(AttributeTargets.Field)] public class HideInInspector : Attribute { }
-	[AttributeUsage(AttributeTargets.Field)] public class SerializeField : Attribute { }
 
 	public class YieldInstruction { }
 	public class WaitForEndOfFrame : YieldInstruction { }
@@ -123,7 +122,6 @@ namespace UnityEngine
 			return null;
 		}
 
-		public void SendMessage(string method) { Engine.Send(this, method); }
 
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
 		public Rigidbody2D rigidbody2D { get { return GetComponent<Rigidbody2D>(); } }
@@ -153,7 +151,6 @@ namespace UnityEngine
 		public GUIText guiText { get { return go.guiText; } }
 		public T GetComponent<T>() where T : class { return go.GetComponent<T>(); }
 		public T GetComponentInChildren<T>() where T : class { return go.GetComponentInChildren<T>(); }
-		public void SendMessage(string method) { go.SendMessage(method); }
 		/// <summary>Lets a clone drop what it must not share with its original.</summary>
 		internal virtual void Cloned() { }
 	}
@@ -226,7 +223,6 @@ namespace UnityEngine
 			set { localPosition = parentT == null ? value : value - parentT.position; }
 		}
 
-		public Vector3 eulerAngles { get { return rotation.eulerAngles; } }
 		public int childCount { get { return children.Count; } }
 
 		public Transform GetChild(int index)
@@ -236,7 +232,6 @@ namespace UnityEngine
 		}
 
 		public Transform FindChild(string name) { return children.Find(c => c.name == name); }
-		public Transform Find(string name) { return FindChild(name); }
 		public int GetSiblingIndex() { return parentT == null ? 0 : parentT.children.IndexOf(this); }
 
 		/// <summary>Moves along the local axes, turned by the z rotation.</summary>

@@ -8,7 +8,7 @@ namespace UnityEngine
 	{
 		public Vector2 velocity;
 		public bool isKinematic, fixedAngle;
-		public float gravityScale = 1, mass = 1;
+		public float gravityScale = 1;
 		internal Vector2 force;
 
 		/// <summary>A force along the body's own axes, turned by its z rotation.</summary>
@@ -93,7 +93,7 @@ namespace UnityEngine
 				if (rb == null || !go.activeInHierarchy) continue;
 				if (!rb.isKinematic)
 				{
-					rb.velocity += (gravity * rb.gravityScale + rb.force / rb.mass) * dt;
+					rb.velocity += (gravity * rb.gravityScale + rb.force) * dt;
 					go.transform.position += (Vector3)(rb.velocity * dt);
 				}
 				rb.force = Vector2.zero;
