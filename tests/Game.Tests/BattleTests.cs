@@ -4,8 +4,6 @@ using Xunit;
 
 public class BattleTests
 {
-	static PanelBintang Panel { get { return GameObject.FindGameObjectWithTag("UI").transform.FindChild("PanelBintang").GetComponent<PanelBintang>(); } }
-
 	[Fact]
 	public void MonsterRightAnswerHurtsTheMonsterWrongOneThePlayer()
 	{
@@ -25,7 +23,7 @@ public class BattleTests
 		Game.Do("click " + wrong.name, "click " + cont.jawaban.Single(j => j.indeks == card.indeks).name, "wait 5");
 		Assert.Equal(2, cont.phealth);
 		Assert.Equal(2, cont.mhealth);
-		Assert.False(Panel.gameObject.activeSelf);
+		Assert.False(Game.Panel.gameObject.activeSelf);
 	}
 
 	[Fact]
@@ -38,13 +36,13 @@ public class BattleTests
 			SoalMonster card = Game.Get<SoalMonster>("soal(Clone)");
 			Game.Do("click " + Game.Get<ContMonster>("ContMonster").jawaban.Single(j => j.indeks == card.indeks).name, "wait 2");
 		}
-		Assert.True(Panel.gameObject.activeSelf && Panel.menangkah);
+		Assert.True(Game.Panel.gameObject.activeSelf && Game.Panel.menangkah);
 		Assert.Equal(3, StaticClass.GetJumlahCoin());
 
 		Game.Load("level2_1");
 		Game.Do("wait 15");
 		Assert.Equal(0, Game.Get<ContMonster>("ContMonster").phealth);
-		Assert.True(Panel.gameObject.activeSelf && !Panel.menangkah);
+		Assert.True(Game.Panel.gameObject.activeSelf && !Game.Panel.menangkah);
 	}
 
 	[Fact]
@@ -68,7 +66,7 @@ public class BattleTests
 		Assert.Equal("10", c.score.text);
 		Assert.True(c.stones.All(s => s.transform.GetChild(0).gameObject.activeSelf));
 		Game.Do("wait 0.1");
-		Assert.True(Panel.gameObject.activeSelf && Panel.menangkah);
+		Assert.True(Game.Panel.gameObject.activeSelf && Game.Panel.menangkah);
 		Assert.Equal(3, StaticClass.GetJumlahCoin());
 	}
 
@@ -81,7 +79,7 @@ public class BattleTests
 		Assert.Equal(Color.white, Game.Find("titik2").renderer.material.color);
 		foreach (string point in new[] { "-3 -2", "0 0", "3 -2", "3 2" }) Game.Do("mouse " + point, "wait 0.1");
 		Game.Do("wait 4");
-		Assert.True(Panel.menangkah && Panel.gameObject.activeSelf);
+		Assert.True(Game.Panel.menangkah && Game.Panel.gameObject.activeSelf);
 		Assert.Equal(new[] { 0, 3, 0, 0, 0, 0, 0, 0, 0, 0 }, PlayerPrefsX.GetIntArray("bintangs3", 0, 10));
 		Assert.Equal(new[] { false, false, true }, PlayerPrefsX.GetBoolArray("levels3", false, 10).Take(3));
 	}

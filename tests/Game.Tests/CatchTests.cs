@@ -4,8 +4,6 @@ using Xunit;
 
 public class CatchTests
 {
-	static PanelBintang Panel { get { return GameObject.FindGameObjectWithTag("UI").transform.FindChild("PanelBintang").GetComponent<PanelBintang>(); } }
-
 	/// <summary>Loads a catch level with these saved counts, then waits for the camera pan to end.</summary>
 	static Player Start(string level, params string[] items)
 	{
@@ -62,7 +60,7 @@ public class CatchTests
 		Start("level1_1");
 		Game.Do("wait 6");
 		Assert.Equal("level1_1", Game.Scene);
-		Assert.True(Panel.gameObject.activeSelf && !Panel.menangkah);
+		Assert.True(Game.Panel.gameObject.activeSelf && !Game.Panel.menangkah);
 		Assert.Empty(PlayerPrefs.All);
 
 		Start("level1_1");
@@ -70,12 +68,12 @@ public class CatchTests
 		GameObject[] stones = Engine.Roots.Where(g => g.name == "batuaksara").ToArray();
 		for (int hit = 0; hit < 3; hit++)
 		{
-			Assert.False(Panel.gameObject.activeSelf);
+			Assert.False(Game.Panel.gameObject.activeSelf);
 			stones[hit].transform.position = head.position;
 			Game.Do("wait 0.02");
 			Assert.True(stones[hit].GetComponent<Catchable>().kepala);
 		}
-		Assert.True(Panel.gameObject.activeSelf && !Panel.menangkah);
+		Assert.True(Game.Panel.gameObject.activeSelf && !Game.Panel.menangkah);
 		Assert.False(Game.Find("player") != null);
 	}
 
@@ -116,7 +114,7 @@ public class CatchTests
 		Assert.Equal(3, ular.health);
 		Game.Do("wait 4");
 		Assert.Null(Game.Find("player"));
-		Assert.True(Panel.gameObject.activeSelf && !Panel.menangkah);
+		Assert.True(Game.Panel.gameObject.activeSelf && !Game.Panel.menangkah);
 	}
 
 	[Fact]
@@ -146,9 +144,9 @@ public class CatchTests
 		Arrange();
 		Assert.Equal("soal 2", c.judul.text);
 		Assert.NotEqual(kata, c.soal.text);
-		Assert.False(Panel.gameObject.activeSelf);
+		Assert.False(Game.Panel.gameObject.activeSelf);
 		Arrange();
-		Assert.True(Panel.gameObject.activeSelf && Panel.menangkah);
+		Assert.True(Game.Panel.gameObject.activeSelf && Game.Panel.menangkah);
 		Assert.Empty(GameObject.FindGameObjectsWithTag("Immortal"));
 	}
 
@@ -157,7 +155,7 @@ public class CatchTests
 	{
 		CatchAll("level1_1");
 		Game.Do("click ok", "wait 61");
-		Assert.True(Panel.gameObject.activeSelf && !Panel.menangkah);
+		Assert.True(Game.Panel.gameObject.activeSelf && !Game.Panel.menangkah);
 		Assert.Equal("0", Game.Get<TextMesh>("waktu").text);
 	}
 

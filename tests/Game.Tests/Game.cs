@@ -28,4 +28,5 @@ static class Game
 	public static T Get<T>(string path) where T : class { return Host.Find(path).GetComponent<T>(); }
 	public static string Text(string path) { return Get<UnityEngine.UI.Text>(path).text; }
 	public static string Scene { get { return Application.loadedLevelName; } }
+	public static PanelBintang Panel { get { return GameObject.FindGameObjectWithTag("UI").transform.FindChild("PanelBintang").GetComponent<PanelBintang>(); } }
 }
