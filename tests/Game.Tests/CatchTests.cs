@@ -74,7 +74,7 @@ public class CatchTests
 			Assert.True(stones[hit].GetComponent<Catchable>().kepala);
 		}
 		Assert.True(Game.Panel.gameObject.activeSelf && !Game.Panel.menangkah);
-		Assert.False(Game.Find("player") != null);
+		Assert.Null(Game.Find("player"));
 	}
 
 	[Fact]
