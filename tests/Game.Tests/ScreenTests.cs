@@ -93,8 +93,7 @@ public class ScreenTests
 	{
 		Game.Load("mainmenu");
 		PlayerPrefs.SetString("loading", "pepak");
-		Engine.Load("loading");
-		Host.Run(1);
+		Game.Open("loading");
 		Assert.Contains(Game.Text("tips"), Game.Get<GUILoading>("GUILoading").database);
 		Game.Do("wait 2.9");
 		Assert.Equal("loading", Game.Scene);
