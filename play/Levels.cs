@@ -151,6 +151,7 @@ public static partial class Scenes
 		c.scoresalah = Mesh("salah", null, "-" + c.waktusalah, 6, 2.5f);
 		c.centangbenar = Mesh("benar", null, "V", 0, 2.5f);
 		c.judul = Mesh("judul", null, "soal 1", -6, 3.5f);
+		foreach (TextMesh t in new[] { c.soal, c.score, c.scoresalah, c.centangbenar, c.judul }) t.gameObject.SetActive(false);
 		for (int i = 0; i <= marks.GetLength(0); i++)
 		{
 			bool hapus = i == marks.GetLength(0);

@@ -25,6 +25,7 @@ public class GUIPause : MonoBehaviour {
 			try{
 			manpause = man.PAUSE;
 			} catch(System.NullReferenceException){
+			manpause = pause;
 			}
 		} else {
 			if (Input.GetKeyDown (KeyCode.Escape)) {
@@ -43,8 +44,7 @@ public class GUIPause : MonoBehaviour {
 		musik.Pause ();
 		Time.timeScale = 0;
 		pause = true;
-		// Throws if no GUIGame was found, after time and music are already stopped.
-		man.GamePause ();
+		if (man != null) man.GamePause ();
 	}
 	public void UIResume(){
 		transform.FindChild ("Play").gameObject.SetActive (true);
@@ -52,7 +52,7 @@ public class GUIPause : MonoBehaviour {
 		musik.Play ();
 		Time.timeScale = 1;
 		pause = false;
-		man.GameResume ();
+		if (man != null) man.GameResume ();
 	}
 	public void UIGoToMainMenu(){
 		// timeScale is reset because a scene can be left from the pause menu, which set it to 0.

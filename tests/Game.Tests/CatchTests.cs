@@ -134,11 +134,14 @@ public class CatchTests
 		string wrong = GameObject.FindGameObjectsWithTag("Immortal").Select(s => s.transform.GetChild(0).GetComponent<TextMesh>().text)
 			.First(k => k != StaticClass.GetKunci().First(w => w.kata == kata).sukukata[0]);
 		int index = Engine.Roots.Where(g => g.name == "batuaksara").ToList().FindIndex(s => s.transform.GetChild(0).GetComponent<TextMesh>().text == wrong);
-		Game.Do("drag batuaksara#" + (index + 1) + " " + hook.x + " " + hook.y, "drag wulu " + hook.x + " " + hook.y, "click cek");
+		Vector3 hook2 = Engine.Roots.Where(g => g.name == "cantolan(Clone)" && g.activeSelf).ElementAt(1).transform.position;
+		Game.Do("drag batuaksara#" + (index + 1) + " " + hook.x + " " + hook.y, "drag wulu " + hook.x + " " + hook.y,
+			"drag wulu " + hook2.x + " " + hook2.y, "click cek");
 		Assert.Equal(wrong + "i", Engine.Roots.First(g => g.name == "cantolan(Clone)").GetComponent<Cantolan>().hasil);
 		Assert.Equal(wulu, Game.Find("wulu").transform.position);
-		Assert.Equal(55, c.waktu);
+		Assert.Equal(50, c.waktu);
 		Assert.Equal("X", Engine.Roots.First(g => g.name == "teks(Clone)" && g.activeSelf).GetComponent<TextMesh>().text);
+		Game.Do("drag hapus " + hook2.x + " " + hook2.y);
 		Game.Do("drag batuaksara#" + (index + 1) + " -6 0");
 
 		Arrange();
@@ -218,5 +221,14 @@ public class CatchTests
 		Start("level1_1");
 		Game.Do("click pause", "click level");
 		Assert.Equal("menulevel1", Game.Scene);
+
+		Game.Open("level2_1");
+		Game.Do("key escape");
+		Assert.Equal(0, Time.timeScale);
+		Game.Do("wait 0.02", "key escape");
+		Assert.Equal(1, Time.timeScale);
+		Game.Do("click pause", "click lanjut");
+		Assert.Equal(1, Time.timeScale);
+		Assert.NotNull(Game.Find("Play/pause"));
 	}
 }
