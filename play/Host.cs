@@ -57,9 +57,9 @@ public static class Host
 	{
 		for (int i = 0; i < frames; i++)
 		{
-			string scene = Application.loadedLevelName;
+			int loads = Engine.Loads;
 			Engine.Frame();
-			if (scene == Application.loadedLevelName) continue;
+			if (loads == Engine.Loads) continue;
 			Console.WriteLine("-- scene: " + Application.loadedLevelName);
 			Engine.Frame(); // the new scene's Start
 			i++;
@@ -137,7 +137,7 @@ public static class Host
 			Image im = go.GetComponent<Image>();
 			Sprite sp = sr != null ? sr.sprite : im != null ? im.sprite : null;
 			if (sp != null && sr != null && !sr.enabled) sp = null;
-			if (sp != null) s += " sprite=" + sp.name + (sr != null && sr.color.r < 0.5f ? " (dark)" : "");
+			if (sp != null) s += " sprite=" + sp.name + (sr != null && (sr.color.r < 0.5f || sr.material.color.r < 0.5f) ? " (dark)" : "");
 			if (go.GetComponent<Button>() != null || Touchable(go)) s += " *";
 			Console.WriteLine(s);
 			Look(go.transform.Cast<Transform>().Select(t => t.gameObject).ToArray(), indent + "  ");

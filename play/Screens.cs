@@ -68,7 +68,7 @@ public static partial class Scenes
 		gui.sAksara = Ui("pilihan", canvas.transform);
 		gui.sAksara.transform.localPosition = new Vector3(0, 3, 0);
 		gui.sAksara.AddComponent<BoxCollider2D>();
-		gui.sAksara.AddComponent<AudioSource>();
+		Sound(gui.sAksara, Latin("a"));
 		gui.sAksara.AddComponent<ButtonPepakDetail>();
 		Label("aksara", gui.sAksara.transform, "a");
 		Label("nama", Ui("papan", gui.sAksara.transform).transform, "ha");
@@ -115,6 +115,7 @@ public static partial class Scenes
 		Label("Pasangan", popup.transform);
 		Label("ContohAksara", popup.transform);
 		Label("ContohHuruf", popup.transform);
+		Tile("tutup", popup.transform, 4, 3).AddComponent<ButtonOmong>();
 		gui.popup = popup.AddComponent<PopUpAksara>();
 		string[] contoh = { "ati", "nsi", "cri", "rj", "kyu", "ffu", "tli", "spi", "wni", "lr",
 			"pri", "dd", "jj", "yuyu", "vt", "mt", "gul", "btu", "pqi", "zji" };

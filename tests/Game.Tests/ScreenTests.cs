@@ -154,7 +154,7 @@ public class ScreenTests
 	public void LetterComposerOrdersMarksReadsLatinAndPlaysTheLetter()
 	{
 		Game.Load("mainmenu");
-		Game.Do("click detail", "click ka", "click cakra", "click taling");
+		Game.Do("click detail", "click pilihan", "click ka", "click cakra", "click taling");
 		Assert.Equal("[k]", Game.Text("hasil"));
 		Assert.Equal("kré", Game.Text("alfabet"));
 		Assert.Equal("ka", Game.Text("pilihan/papan/nama"));
@@ -163,7 +163,7 @@ public class ScreenTests
 		Assert.Equal("k", Game.Text("alfabet"));
 		Assert.False(On("pilihdepan") || On("pilihvokal"));
 		Game.Do("click pilihan");
-		Assert.Equal(new[] { "ka" }, Game.Get<AudioSource>("pilihan").played);
+		Assert.Equal(new[] { "ha", "ka" }, Game.Get<AudioSource>("pilihan").played);
 		Game.Do("key escape");
 		Assert.Equal("mainmenu", Game.Scene);
 	}
@@ -179,5 +179,7 @@ public class ScreenTests
 			new[] { "popup/Huruf/jawa", "popup/Huruf/latin", "popup/Pasangan", "popup/ContohAksara", "popup/ContohHuruf" }.Select(Game.Text));
 		Game.Do("click Huruf");
 		Assert.Equal(new[] { "na" }, Game.Get<AudioSource>("popup/Huruf").played);
+		Game.Do("click tutup");
+		Assert.False(On("popup"));
 	}
 }
