@@ -8,9 +8,9 @@ public static partial class Scenes
 	/// <summary>The catch levels' words: Latin, then the keys of each syllable. Cave 3 adds those with marks.</summary>
 	static readonly string[][] words = {
 		new[] { "hana", "a", "n" }, new[] { "kaca", "k", "c" }, new[] { "raja", "r", "j" }, new[] { "nama", "n", "m" },
-		new[] { "sapa", "s", "p" }, new[] { "lara", "l", "r" }, new[] { "waja", "w", "j" }, new[] { "bata", "b", "t" },
+		new[] { "sagara", "s", "g", "r" }, new[] { "lara", "l", "r" }, new[] { "waja", "w", "j" }, new[] { "bata", "b", "t" },
 		new[] { "dada", "f", "f" }, new[] { "kala", "k", "l" }, new[] { "mata", "m", "t" },
-		new[] { "siji", "si", "ji" }, new[] { "gula", "gu", "l" }, new[] { "kuda", "ku", "f" }, new[] { "bali", "b", "li" }, new[] { "sapi", "s", "pi" } };
+		new[] { "siji", "si", "ji" }, new[] { "kulina", "ku", "li", "n" }, new[] { "kuda", "ku", "f" }, new[] { "bali", "b", "li" }, new[] { "sapi", "s", "pi" } };
 
 	/// <summary>The game UI: GUIPause with Play and Pause, and the inactive result panel.</summary>
 	static Transform GameUi(bool playing)
@@ -74,8 +74,8 @@ public static partial class Scenes
 	}
 
 	/// <summary>
-	/// The player starts at the right and runs left; the first stone falls from a block above its start,
-	/// the others lie on the path, then the coin. Cave 3 puts a snake on the path.
+	/// The player starts at the right and runs left under a row of blocks, each holding a stone or one of
+	/// three coins. Cave 3 puts a snake on the path.
 	/// </summary>
 	static void Catch(int goa, int level)
 	{
@@ -110,13 +110,19 @@ public static partial class Scenes
 			var need = w.Skip(1).Select(k => k.Substring(0, 1)).ToList();
 			foreach (string k in need) if (keys.Count(x => x == k) < need.Count(x => x == k)) keys.Add(k);
 		}
-		GameObject balok = Tile("balok", null, 9.5f, 1.5f, "Thing");
-		balok.AddComponent<Destroyable>();
-		Stone(keys[0], balok.transform, 0, 0);
-		for (int i = 1; i < keys.Count; i++) Stone(keys[i], null, 10 - 2.5f * i, -2);
-		GameObject coin = Tile("coin", null, 8 - 2.5f * keys.Count, -2, "Catchable");
-		coin.AddComponent<Rigidbody2D>().isKinematic = true;
-		coin.AddComponent<Catchable>();
+		for (int i = 0; i < 3; i++) keys.Insert(2 * i + 1, "coin");
+		for (int i = 0; i < keys.Count; i++)
+		{
+			GameObject balok = Tile("balok", null, 9.5f - 2 * i, 1.5f, "Thing");
+			balok.AddComponent<Destroyable>();
+			if (keys[i] != "coin") Stone(keys[i], balok.transform, 0, 0);
+			else
+			{
+				GameObject coin = Tile("coin", balok.transform, 0, 0, "Catchable");
+				coin.AddComponent<Rigidbody2D>().isKinematic = true;
+				coin.AddComponent<Catchable>();
+			}
+		}
 		Tile("ledakan", null, 3, 2.5f, "Thing").AddComponent<Explosion>();
 		Tile("balok", null, 4.5f, 2.5f, "Thing").AddComponent<Destroyable>();
 

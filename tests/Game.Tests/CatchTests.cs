@@ -16,15 +16,30 @@ public class CatchTests
 		return p;
 	}
 
-	/// <summary>Taps the block over the start so its stone falls into the basket, then runs out of view into cantol.</summary>
-	static void CatchAll(string level, params string[] items)
+	/// <summary>The blocks that hold a stone or a coin, in the order the player runs under them.</summary>
+	static GameObject[] Blocks()
 	{
-		Start(level, items);
-		Game.Do("click balok", "wait 6");
+		return Engine.Roots.Where(g => g.name == "balok" && g.transform.childCount > 0).OrderByDescending(g => g.transform.position.x).ToArray();
 	}
 
-	/// <summary>Drags the stones of the current word onto the hooks, left to right, and checks.</summary>
-	static void Arrange()
+	/// <summary>Waits until the player is at most this far right of the block (more the faster it runs), then taps it.</summary>
+	static void Tap(Player p, GameObject block, float near, float perSpeed)
+	{
+		while (p.transform.position.x - block.transform.position.x > near + perSpeed * -p.rigidbody2D.velocity.x) Game.Do("wait 0.02");
+		Game.Do("click balok#" + (Engine.Roots.Where(g => g.name == "balok").ToList().IndexOf(block) + 1));
+	}
+
+	/// <summary>Taps every stone's block and the first coins' ahead of the player, so all fall into the basket, then runs out of view into cantol.</summary>
+	static void CatchAll(string level, int coins, params string[] items)
+	{
+		Player p = Start(level, items);
+		foreach (GameObject block in Blocks())
+			if (block.transform.GetChild(0).name != "coin" || coins-- > 0) Tap(p, block, 3, 0.64f);
+		Game.Do("wait 5");
+	}
+
+	/// <summary>Drags the stones of the current word onto the hooks, left to right, and checks; gives the number of hooks.</summary>
+	static int Arrange()
 	{
 		string kata = Game.Get<TextMesh>("soal").text;
 		string[] keys = StaticClass.GetKunci().First(k => k.kata == kata).sukukata;
@@ -38,6 +53,7 @@ public class CatchTests
 			Game.Do("drag batuaksara#" + (Engine.Roots.Where(g => g.name == "batuaksara").ToList().IndexOf(stone) + 1) + " " + at.x + " " + at.y);
 		}
 		Game.Do("click cek");
+		return hooks.Length;
 	}
 
 	[Fact]
@@ -47,7 +63,7 @@ public class CatchTests
 		Game.Do("wait 1");
 		Assert.False(Game.Get<Player>("player").enabled);
 		Assert.True(Camera.main.transform.position.x > 2);
-		CatchAll("level1_1");
+		CatchAll("level1_1", 1);
 		Assert.Contains("batuhancur", Game.Find("GUIGame").GetComponent<AudioSource>().played);
 		Assert.Equal("cantol", Game.Scene);
 		Assert.Equal(4, GameObject.FindGameObjectsWithTag("Immortal").Length);
@@ -63,15 +79,16 @@ public class CatchTests
 		Assert.True(Game.Panel.gameObject.activeSelf && !Game.Panel.menangkah);
 		Assert.Empty(PlayerPrefs.All);
 
-		Start("level1_1");
-		Transform head = Game.Find("kepala").transform;
-		GameObject[] stones = Engine.Roots.Where(g => g.name == "batuaksara").ToArray();
+		Player p = Start("level1_1");
 		for (int hit = 0; hit < 3; hit++)
 		{
 			Assert.False(Game.Panel.gameObject.activeSelf);
-			stones[hit].transform.position = head.position;
-			Game.Do("wait 0.02");
-			Assert.True(stones[hit].GetComponent<Catchable>().kepala);
+			while (p.berhenti) Game.Do("wait 0.02");
+			GameObject block = Blocks().First(b => p.transform.position.x - b.transform.position.x > 0.5f - 0.55f * p.rigidbody2D.velocity.x);
+			Catchable falling = block.transform.GetChild(0).GetComponent<Catchable>();
+			Tap(p, block, 0.4f, 0.55f);
+			Game.Do("wait 0.7");
+			Assert.True(falling.kepala);
 		}
 		Assert.True(Game.Panel.gameObject.activeSelf && !Game.Panel.menangkah);
 		Assert.Null(Game.Find("player"));
@@ -120,7 +137,7 @@ public class CatchTests
 	[Fact]
 	public void ArrangementChecksHooksCostsTimeForWrongOnesAndWinsOnTheLastWord()
 	{
-		CatchAll("level1_1", "itemwulu=1");
+		CatchAll("level1_5", 0, "itemwulu=1");
 		GUICantol c = Game.Get<GUICantol>("GUICantol");
 		Assert.Equal(0, Time.timeScale);
 		Game.Do("click ok");
@@ -144,11 +161,11 @@ public class CatchTests
 		Game.Do("drag hapus " + hook2.x + " " + hook2.y);
 		Game.Do("drag batuaksara#" + (index + 1) + " -6 0");
 
-		Arrange();
+		int hooks = Arrange();
 		Assert.Equal("soal 2", c.judul.text);
 		Assert.NotEqual(kata, c.soal.text);
 		Assert.False(Game.Panel.gameObject.activeSelf);
-		Arrange();
+		Assert.Equal(5, hooks + Arrange());
 		Assert.True(Game.Panel.gameObject.activeSelf && Game.Panel.menangkah);
 		Assert.Empty(GameObject.FindGameObjectsWithTag("Immortal"));
 	}
@@ -156,7 +173,7 @@ public class CatchTests
 	[Fact]
 	public void ArrangementTimeOutLoses()
 	{
-		CatchAll("level1_1");
+		CatchAll("level1_1", 0);
 		Game.Do("click ok", "wait 61");
 		Assert.True(Game.Panel.gameObject.activeSelf && !Game.Panel.menangkah);
 		Assert.Equal("0", Game.Get<TextMesh>("waktu").text);
@@ -165,7 +182,7 @@ public class CatchTests
 	[Fact]
 	public void WinPanelShowsAStarASecondSavesAndOpensTheNextLevel()
 	{
-		CatchAll("level1_1");
+		CatchAll("level1_1", 3);
 		Game.Do("click ok");
 		Arrange();
 		Arrange();
@@ -173,8 +190,10 @@ public class CatchTests
 		Assert.Equal("Goa Ireng", Game.Text("namagoa"));
 		Game.Do("wait 1.1");
 		Assert.NotNull(Game.Find("bintangs/bintang"));
-		Assert.Equal(1, PlayerPrefsX.GetIntArray("bintangs1", 0, 10)[0]);
-		Assert.Equal(1, PlayerPrefs.GetInt("coins"));
+		Game.Do("wait 2");
+		Assert.NotNull(Game.Find("bintangs/bintang#3"));
+		Assert.Equal(3, PlayerPrefsX.GetIntArray("bintangs1", 0, 10)[0]);
+		Assert.Equal(3, PlayerPrefs.GetInt("coins"));
 		Assert.True(PlayerPrefsX.GetBoolArray("levels1", false, 10)[1]);
 		Game.Do("click next", "wait 3.1");
 		Assert.Equal("menulevel1", Game.Scene);
@@ -187,7 +206,7 @@ public class CatchTests
 	[Fact]
 	public void LevelTenOpensTheNextCave()
 	{
-		CatchAll("level1_10");
+		CatchAll("level1_10", 2);
 		Game.Do("click ok");
 		Arrange();
 		Arrange();
