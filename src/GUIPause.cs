@@ -20,7 +20,7 @@ public class GUIPause : MonoBehaviour {
 
 	void Update () {
 		// While they differ, keep copying PAUSE from GUIGame until it matches the local state,
-		// such as after the opening camera pan.
+		// such as after the opening camera pan; with no GUIGame the local state is taken.
 		if (pause != manpause) { // belom diapa-apain sama GUIGame
 			try{
 			manpause = man.PAUSE;
