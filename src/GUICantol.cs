@@ -116,7 +116,7 @@ public class GUICantol : MonoBehaviour
         if (sisawaktu <= 0)
         {
             sisawaktu = 0;
-            // Runs every frame once time is out, so GameSelesai(false) repeats each frame.
+            // GameSelesai stops this countdown, so this runs once.
             GameSelesai(false);
         }
 
@@ -345,6 +345,8 @@ public class GUICantol : MonoBehaviour
     // GAME CONTROLLER
     private void GameSelesai(bool menang)
     {
+        // The countdown stops here, so a won game is not turned into a loss when time runs out.
+        enabled = false;
         DestroyImmortal();
         panelbintang.gameObject.SetActive(true);
         print("menangkah? " + menang);

@@ -73,13 +73,13 @@ public class StaticClass
         // width 17.78, sprite 4 units wide, value 1 gives scale about 4.44.
         if (fitToScreenWidth != 0)
         {
-            Vector2 temp = new Vector2((worldScreenWidth / width / fitToScreenWidth), theSprite.transform.localScale.y);
+            Vector3 temp = new Vector3((worldScreenWidth / width / fitToScreenWidth), theSprite.transform.localScale.y, 1);
             theSprite.transform.localScale = temp;
              
         }
         if (fitToScreenHeight != 0)
         {
-            Vector2 temp = new Vector2(theSprite.transform.localScale.x,worldScreenHeight / height / fitToScreenHeight);
+            Vector3 temp = new Vector3(theSprite.transform.localScale.x,worldScreenHeight / height / fitToScreenHeight, 1);
             theSprite.transform.localScale = temp;
              
         }

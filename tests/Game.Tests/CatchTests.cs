@@ -168,6 +168,8 @@ public class CatchTests
 		Assert.Equal(5, hooks + Arrange());
 		Assert.True(Game.Panel.gameObject.activeSelf && Game.Panel.menangkah);
 		Assert.Empty(GameObject.FindGameObjectsWithTag("Immortal"));
+		Game.Do("wait 61");
+		Assert.True(Game.Panel.menangkah);
 	}
 
 	[Fact]
