@@ -350,7 +350,7 @@ public class GUICantol : MonoBehaviour
         DestroyImmortal();
         panelbintang.gameObject.SetActive(true);
         print("menangkah? " + menang);
-        panelbintang.GetComponent<PanelBintang>().menangkah = menang;
+        panelbintang.menangkah = menang;
     }
 
     private void GamePause()

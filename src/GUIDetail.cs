@@ -39,8 +39,7 @@ public class GUIDetail : MonoBehaviour
         { // Memastikan aksara yg dipilih belum dipilih
             aksara = kotak.GetComponentInChildren<Text>().text;
             sAksara.transform.GetChild(0).GetComponent<Text>().text = aksara;
-            GameObject txt = sAksara.transform.GetChild(1).gameObject;
-            txt.transform.GetChild(0).GetComponent<Text>().text = kotak.name;
+            sAksara.transform.GetChild(1).GetChild(0).GetComponent<Text>().text = kotak.name;
             sAksara.GetComponent<ButtonPepakDetail>().aksara = kotak.name;
 
             // Suara
@@ -82,13 +81,12 @@ public class GUIDetail : MonoBehaviour
     public void SelectAkhir(GameObject go)
     {
         sAkhir.SetActive(true);
-        GameObject teks = go;
-        Vector3 target = teks.transform.position;
+        Vector3 target = go.transform.position;
 
         // Tapping the already selected option deselects it; picking a new final clears pangkon.
         if (sAkhir.transform.position != target)
         {
-            akhir = teks.GetComponentInChildren<Text>().text;
+            akhir = go.GetComponentInChildren<Text>().text;
             EnableSelect(sAkhir, target);
             pangkon = string.Empty;
             DisableSelect(sPangkon);
@@ -103,12 +101,11 @@ public class GUIDetail : MonoBehaviour
     public void SelectDepan(GameObject go)
     {
         sDepan.SetActive(true);
-        GameObject teks = go;
-        Vector3 target = teks.transform.position;
+        Vector3 target = go.transform.position;
 
         if (sDepan.transform.position != target)
         {
-            depan = teks.GetComponentInChildren<Text>().text;
+            depan = go.GetComponentInChildren<Text>().text;
 
             EnableSelect(sDepan, target);
             pangkon = string.Empty;
@@ -124,12 +121,11 @@ public class GUIDetail : MonoBehaviour
     public void SelectVokal(GameObject go)
     {
         sVokal.SetActive(true);
-        GameObject teks = go;
-        Vector3 target = teks.transform.position;
+        Vector3 target = go.transform.position;
 
         if (sVokal.transform.position != target)
         {
-            vokal = teks.GetComponentInChildren<Text>().text;
+            vokal = go.GetComponentInChildren<Text>().text;
             EnableSelect(sVokal, target);
             pangkon = string.Empty;
             DisableSelect(sPangkon);

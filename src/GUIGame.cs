@@ -139,7 +139,7 @@ public class GUIGame : MonoBehaviour {
 			print("Mengeset kunci " +kunci + " dan hasilnya " + StaticClass.GetKunci().Length);
 			print("Mengeset jumlahsoal " +jumlahsoal + " dan hasilnya " + StaticClass.GetJumlahSoal());
 			Application.LoadLevel ("cantol");
-			gameObject.GetComponent<GUIGame>().enabled = false;
+			enabled = false;
 		} else { // Gagal
 			print("gagal");
 			var panelbintang = ui.FindChild("PanelBintang").GetComponent<PanelBintang>();

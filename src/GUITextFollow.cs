@@ -10,7 +10,7 @@ public class GUITextFollow : MonoBehaviour {
 	void Follow() {
 		// Runs in the editor too, and sets the parent's viewport position, 0 to 1 across the
 		// screen.
-		transform.position = Camera.main.WorldToViewportPoint(transform.parent.transform.position);
+		transform.position = Camera.main.WorldToViewportPoint(transform.parent.position);
 	}
 	
 }

@@ -33,7 +33,7 @@ public class Player : MonoBehaviour {
 		Transform tcam = Camera.main.transform;
 		
 		// True when the player is right of the camera's center.
-		bool playerlocked = transform.position.x - tcam.transform.position.x > 0;
+		bool playerlocked = transform.position.x - tcam.position.x > 0;
 		
 		// The camera follows the player on x unless it is locked on the side the player is on.
 		if(!camrightlocked || !playerlocked) {

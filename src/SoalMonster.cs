@@ -55,7 +55,7 @@ public class SoalMonster : MonoBehaviour {
         animmonster = monster.GetComponent<Animator>();
 
         //klo belum keserang enter kas indeks dan isi
-        if (status == true)
+        if (status)
         {
             // Only a card with status true draws a new index and text and registers itself as the
             // question; with status false it keeps its indeks and isi.

@@ -20,9 +20,7 @@ public class SplashScreen : MonoBehaviour {
 	void Start () {
         // The wait equals the clip length so the scene changes as the animation ends; the clip is
         // only read for timing here.
-        float time = animation.length;
-
-        StartCoroutine(WaitAndDo(time));
+        StartCoroutine(WaitAndDo(animation.length));
 	}
 
     /// <summary>

@@ -66,22 +66,18 @@ public class StaticClass
 
         // Visible world height is twice orthographicSize; width follows the screen aspect. E.g.
         // size 5 on 1920x1080 gives height 10, width about 17.78.
-        float worldScreenHeight = (float)(theCamera.orthographicSize * 2.0);
+        float worldScreenHeight = theCamera.orthographicSize * 2;
         float worldScreenWidth = worldScreenHeight/Screen.height*Screen.width ;
 
         // The fit value is a divisor: 1 fills the axis, 2 covers half, 0 leaves it at 1. E.g.
         // width 17.78, sprite 4 units wide, value 1 gives scale about 4.44.
         if (fitToScreenWidth != 0)
         {
-            Vector3 temp = new Vector3((worldScreenWidth / width / fitToScreenWidth), theSprite.transform.localScale.y, 1);
-            theSprite.transform.localScale = temp;
-             
+            theSprite.transform.localScale = new Vector3(worldScreenWidth / width / fitToScreenWidth, theSprite.transform.localScale.y, 1);
         }
         if (fitToScreenHeight != 0)
         {
-            Vector3 temp = new Vector3(theSprite.transform.localScale.x,worldScreenHeight / height / fitToScreenHeight, 1);
-            theSprite.transform.localScale = temp;
-             
+            theSprite.transform.localScale = new Vector3(theSprite.transform.localScale.x, worldScreenHeight / height / fitToScreenHeight, 1);
         }
     }
 
@@ -144,7 +140,7 @@ public class StaticClass
         // The cave is the digit after "level" and the level is all after the '_', for example
         // level2_3 gives cave 2, level 3 and level1_10 gives cave 1, level 10.
         SetCurrentLevel(int.Parse(scene.Substring(scene.IndexOf('_') + 1)));
-        SetCurrentGoa((int)(scene[scene.IndexOf('_') - 1] - 48));
+        SetCurrentGoa(scene[scene.IndexOf('_') - 1] - '0');
     }
 
     /// <summary>

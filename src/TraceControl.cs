@@ -75,7 +75,7 @@ public class TraceControl : MonoBehaviour {
 			
 			StaticClass.SetJumlahCoin(3);
 			panelbintang.gameObject.SetActive(true);
-			panelbintang.GetComponent<PanelBintang>().menangkah = true;
+			panelbintang.menangkah = true;
 		}
 	}
 }

@@ -104,10 +104,8 @@ public class Ular : MonoBehaviour
             if (health > 0)
             {
                 //tebas kiri
-                Transform a = Instantiate(serangan[jenisSerangan]) as Transform;
-                a.position = posisiserangan;
-                Vector3 serang = new Vector3(posisiserangan.x, posisiserangan.y, 0);
-                a.position = serang;
+                Transform efek = Instantiate(serangan[jenisSerangan]) as Transform;
+                efek.position = new Vector3(posisiserangan.x, posisiserangan.y, 0);
                 health -= hit;
             }
             else//seharusnya ini ga kepake karena ularnya udah mati 
