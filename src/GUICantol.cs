@@ -364,11 +364,11 @@ public class GUICantol : MonoBehaviour
         GUITextSetActive(true);
     }
 
-    private void GUITextSetActive(bool boolean)
+    private void GUITextSetActive(bool aktif)
     {
-        soal.gameObject.SetActive(boolean);
-        score.gameObject.SetActive(boolean);
-        judul.gameObject.SetActive(boolean);
+        soal.gameObject.SetActive(aktif);
+        score.gameObject.SetActive(aktif);
+        judul.gameObject.SetActive(aktif);
         // The wrong-answer and check-mark texts are always hidden here; only their coroutines show
         // them.
         scoresalah.gameObject.SetActive(false);

@@ -29,9 +29,9 @@ public class GUIGame : MonoBehaviour {
 		PAUSE = true;
 
 		// Clears stones carried over from a previous run so they don't add to this level's count.
-		foreach (GameObject i in GameObject.FindGameObjectsWithTag("Immortal")) {
-			print(i);
-			Destroy (i);
+		foreach (GameObject immortal in GameObject.FindGameObjectsWithTag("Immortal")) {
+			print(immortal);
+			Destroy (immortal);
 		}
 
 		StaticClass.InitiateStatic();
@@ -79,7 +79,7 @@ public class GUIGame : MonoBehaviour {
 
 	void Update () {}
 
-	private void Interaksi(bool boolean){
+	private void Interaksi(bool aktif){
 		// Destroyable, Destroyableexplosive, exitexplosion
 		foreach (GameObject thing in GameObject.FindGameObjectsWithTag("Thing")) {
 			bool PRINT = true;
@@ -87,14 +87,14 @@ public class GUIGame : MonoBehaviour {
 			if(PRINT){ 
 				Destroyable des = thing.GetComponent<Destroyable>();
 				if(des != null){ 
-					des.enabled = boolean; 
+					des.enabled = aktif; 
 					PRINT = false; }
 			}
 			
 			if(PRINT){ // Explosion
 				Explosion exp = thing.GetComponent<Explosion>();
 				if(exp != null){ 
-					exp.enabled = boolean; 
+					exp.enabled = aktif; 
 					PRINT = false; }
 			}
 			

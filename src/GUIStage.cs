@@ -12,21 +12,21 @@ public class GUIStage : MonoBehaviour {
 	public TextMesh kodemesh;
 	// Use this for initialization
 	void Start () {
-		bool[] bl=PlayerPrefsX.GetBoolArray("stages",false,stage.Length);
+		bool[] statusstage=PlayerPrefsX.GetBoolArray("stages",false,stage.Length);
 		// The first stage is always playable, whatever was saved.
-		bl[0]=true;
+		statusstage[0]=true;
 		for (int i=0;i<stage.Length;i++) 
 		{
-			if (!bl[i]){
+			if (!statusstage[i]){
 				stage[i].gameObject.collider2D.enabled=false;//disable til stage itu kebuka
 				stage[i].color=new Color(.1f,.1f,.1f);//gelep
 				stage[i].transform.GetChild(0).GetComponent<SpriteRenderer>().color=Color.black;//gelep#2
 				stage[i].GetComponentInChildren<TextMesh>().gameObject.SetActive(false);//teks3d di-off-in
-			}print(bl[i]);//debug
+			}print(statusstage[i]);//debug
 		}
-		if (bl[1])//level 2 minimal terbuka
+		if (statusstage[1])//level 2 minimal terbuka
 		{
-			print(bl[1]);//debug
+			print(statusstage[1]);//debug
 						//tampakan
 			kodemesh.renderer.enabled=true;
 			kepala.renderer.enabled=true;
@@ -49,15 +49,15 @@ public class GUIStage : MonoBehaviour {
 			PlayerPrefs.SetString("kode",kode);
 		}
 		kodemesh.text=kode;
-		Vector3 sptpos=PlayerPrefsX.GetVector3("kepala",Vector3.zero);
+		Vector3 posisikepala=PlayerPrefsX.GetVector3("kepala",Vector3.zero);
 		// Zero means nothing saved yet; a marker stored at exactly the origin would be re-rolled.
-		if (sptpos==Vector3.zero)
+		if (posisikepala==Vector3.zero)
 		{
 			// Half the far clip distance puts the marker in front of the camera.
-			sptpos=Camera.main.ScreenToWorldPoint(new Vector3(UnityEngine.Random.Range(0,Screen.width),UnityEngine.Random.Range(0,Screen.height),Camera.main.farClipPlane/2));
-			PlayerPrefsX.SetVector3("kepala",sptpos);
+			posisikepala=Camera.main.ScreenToWorldPoint(new Vector3(UnityEngine.Random.Range(0,Screen.width),UnityEngine.Random.Range(0,Screen.height),Camera.main.farClipPlane/2));
+			PlayerPrefsX.SetVector3("kepala",posisikepala);
 		}
-		kepala.position=sptpos;
+		kepala.position=posisikepala;
 	}
 	
 	// Update is called once per frame

@@ -33,11 +33,11 @@ public class Player : MonoBehaviour {
 		Transform tcam = Camera.main.transform;
 		
 		// True when the player is right of the camera's center.
-		bool playerlocked = transform.position.x - tcam.position.x > 0;
+		bool playerkanan = transform.position.x - tcam.position.x > 0;
 		
 		// The camera follows the player on x unless it is locked on the side the player is on.
-		if(!camrightlocked || !playerlocked) {
-			if(!camleftlocked || playerlocked) {
+		if(!camrightlocked || !playerkanan) {
+			if(!camleftlocked || playerkanan) {
 				tcam.position = new Vector3(transform.position.x, tcam.position.y, tcam.position.z);
 			}
 		}

@@ -17,11 +17,11 @@ public class tes : MonoBehaviour {
 
         // Item position plus sibling fraction, divided by 1000 and inverted. E.g. anchorMin.y 0,
         // item y -500, index 2 of 10 gives 500.2, 0.5002, then 0.4998.
-        float xPos = scrollTransform.anchorMin.y - obj.anchoredPosition.y;
-        xPos = xPos + ((float)obj.GetSiblingIndex() / scroll.content.transform.childCount);
-        xPos /= 1000;
-        xPos = Mathf.Clamp01(1 - xPos);
-        scroll.verticalNormalizedPosition = xPos;
-        Debug.Log(xPos);
+        float yPos = scrollTransform.anchorMin.y - obj.anchoredPosition.y;
+        yPos = yPos + ((float)obj.GetSiblingIndex() / scroll.content.transform.childCount);
+        yPos /= 1000;
+        yPos = Mathf.Clamp01(1 - yPos);
+        scroll.verticalNormalizedPosition = yPos;
+        Debug.Log(yPos);
     }
 }
