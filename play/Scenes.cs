@@ -33,7 +33,7 @@ public static partial class Scenes
 		}
 	}
 
-	/// <summary>The twenty letters' Latin names, in StaticClass.aksaras order.</summary>
+	/// <summary>A key's Latin name: "a" gives "ha".</summary>
 	static string Latin(string key) { return StaticClass.Transcript(key, "", "", "", ""); }
 
 	static GameObject Obj(string name, Transform parent = null, float x = 0, float y = 0, string tag = null)

@@ -24,24 +24,24 @@ public static partial class Scenes
 		toko.buttonpakai = Button("pakai", canvas.transform, toko.PakaiSenjata, "Pakai");
 		Button("kembali", canvas.transform, toko.KeMainMenu, "Kembali");
 
-		var n = new System.Collections.Generic.List<string> { "maju", "mundur", "Keris", "Gada", "obor", "tali" };
-		var d = new System.Collections.Generic.List<string> { "Lari lebih cepat sebentar", "Mundur sebentar", "Senjata, kekuatan 1",
+		var names = new System.Collections.Generic.List<string> { "maju", "mundur", "Keris", "Gada", "obor", "tali" };
+		var texts = new System.Collections.Generic.List<string> { "Lari lebih cepat sebentar", "Mundur sebentar", "Senjata, kekuatan 1",
 			"Senjata, kekuatan 3", "Untuk masuk Goa Lawa", "Untuk masuk Goa Ulo" };
-		var h = new System.Collections.Generic.List<int> { 2, 2, 4, 8, 3, 5 };
-		var j = new System.Collections.Generic.List<GUIToko.JenisBarang> { GUIToko.JenisBarang.BIASA, GUIToko.JenisBarang.BIASA,
+		var prices = new System.Collections.Generic.List<int> { 2, 2, 4, 8, 3, 5 };
+		var kinds = new System.Collections.Generic.List<GUIToko.JenisBarang> { GUIToko.JenisBarang.BIASA, GUIToko.JenisBarang.BIASA,
 			GUIToko.JenisBarang.SENJATA, GUIToko.JenisBarang.SENJATA, GUIToko.JenisBarang.INFINITE, GUIToko.JenisBarang.INFINITE };
 		for (int i = 0; i < marks.GetLength(0); i++)
 		{
-			n.Add(marks[i, 0]);
-			d.Add("Sandhangan " + marks[i, 1]);
-			h.Add(1);
-			j.Add(GUIToko.JenisBarang.INFINITE);
+			names.Add(marks[i, 0]);
+			texts.Add("Sandhangan " + marks[i, 1]);
+			prices.Add(1);
+			kinds.Add(GUIToko.JenisBarang.INFINITE);
 		}
-		toko.namabarang = n.ToArray();
-		toko.deskripsi = d.ToArray();
-		toko.keyprefs = n.ConvertAll(s => "item" + s).ToArray();
-		toko.harga = h.ToArray();
-		toko.jenisbarang = j.ToArray();
+		toko.namabarang = names.ToArray();
+		toko.deskripsi = texts.ToArray();
+		toko.keyprefs = names.ConvertAll(s => "item" + s).ToArray();
+		toko.harga = prices.ToArray();
+		toko.jenisbarang = kinds.ToArray();
 
 		GameObject list = Ui("daftar", canvas.transform);
 		list.AddComponent<ScrollRect>();
@@ -49,11 +49,11 @@ public static partial class Scenes
 		GameObject content = Ui("isi", list.transform);
 		list.GetComponent<ScrollRect>().content = content.GetComponent<RectTransform>();
 		toko.listgambar = content;
-		for (int i = 0; i < n.Count; i++)
+		for (int i = 0; i < names.Count; i++)
 		{
 			int index = i;
 			GameObject tile = null;
-			tile = Button(n[i], content.transform, () => { toko.SetBarang(index); center.CenterToItem(tile.GetComponent<RectTransform>()); }, n[i]);
+			tile = Button(names[i], content.transform, () => { toko.SetBarang(index); center.CenterToItem(tile.GetComponent<RectTransform>()); }, names[i]);
 			tile.GetComponent<RectTransform>().anchoredPosition = new Vector2(0, -100 * i);
 		}
 	}
