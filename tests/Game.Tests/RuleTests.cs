@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The rules and branches the menu jobs rest on, past the paths the job tests take.</summary>
+/// <summary>The rules and branches the menu screens rest on, past the paths the screen tests take.</summary>
 public class RuleTests
 {
 	static bool On(string path) { return Game.Find(path) != null; }

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>One test per menu job (J2-J5, J12-J15), driven as a player's typed commands.</summary>
+/// <summary>One test per menu screen, driven as a player's typed commands.</summary>
 public class ScreenTests
 {
 	static bool On(string path) { return Game.Find(path) != null; }
